@@ -63,9 +63,8 @@ sealed class _SmallBasicProgram
     {
       if (!Primitive.ConvertToBoolean ((Primitive)"true"))
         break;
-      // Error u compares port 2 with port 3, but port 3 was never set to mode 0 and was not
-      // calibrated.
-      u = SmallBasicEV3Extension.Sensor.ReadPercent ((Primitive)2.0) - SmallBasicEV3Extension.Sensor.ReadPercent ((Primitive)3.0);
+      // Error u compares port 2 with port 1, the two sensors set to mode 0 and calibrated.
+      u = SmallBasicEV3Extension.Sensor.ReadPercent ((Primitive)2.0) - SmallBasicEV3Extension.Sensor.ReadPercent ((Primitive)1.0);
       // Gray serves as the base power. A positive u slows B and speeds C by u*k.
       SmallBasicEV3Extension.Motor.StartPower ((Primitive)"B", gray - u * k);
       SmallBasicEV3Extension.Motor.StartPower ((Primitive)"C", gray + u * k);

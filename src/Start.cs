@@ -1,0 +1,7 @@
+static class Start
+{
+  static void Main ()
+  {
+    _SmallBasicProgram._Main ();
+  }
+}

@@ -20,15 +20,15 @@ namespace SmallBasicEV3Extension
     // Reading a port already read in the current line moves on to the next line.
     public static Primitive ReadPercent (Primitive port)
     {
-      if (line == null || !read.Add (port))
+      if (line == null || read.Contains (port))
       {
         string next = Console.ReadLine ();
         if (next == null)
           Environment.Exit (0);
         line = next.Split (' ');
         read.Clear ();
-        read.Add (port);
       }
+      read.Add (port);
       return line[(int)port - 1];
     }
   }
